@@ -51,13 +51,14 @@ namespace ComSystem.BaseClasses.EditDriver
 		{
 			NumericUpDown ud = ctl as NumericUpDown;
 			NoteDefault(ctl, ud != null ? (object)ud.Value : ctl.Text);
-			if(bSave)
-				m_api[strKey] = ud != null ? ud.Value.ToString() : ctl.Text;
-			else if(m_api[strKey] != null && ud != null)
+			if(!bSave && m_api[strKey] != null && ud != null)
 				ud.Value = decimal.Parse((string)m_api[strKey]);
-			else if(m_api[strKey] != null)
+			else if(!bSave && m_api[strKey] != null)
 				ctl.Text = (string)m_api[strKey];
-			m_Rows.Add(new string[] {strKey, ud != null ? ud.Value.ToString() : ctl.Text, strKey});
+			string strShown = ud != null ? ud.Value.ToString() : ctl.Text;
+			if(bSave)
+				m_api[strKey] = strShown;
+			m_Rows.Add(new string[] {strKey, strShown, strKey});
 		}
 
 		protected void DDX_Check(bool bSave, CheckBox ck, string strKey)
