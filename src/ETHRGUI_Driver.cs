@@ -43,7 +43,7 @@ namespace ComSystem.Drivers.GEF_ETHR
 			((DriverControl)driver).DriverAPIs = DriverAPIs(DriverID);
 			((DriverControl)driver).Group = Group;
 
-			return (IDriverControl)driver;
+			return driver;
 		}
 
 		public override uint InQuiry(uint DriverID, string Key)
