@@ -153,9 +153,7 @@ namespace ComSystem.Drivers.GEF_ETHR
 			// The control is found by name on the base screen, and the cast assumes it is a
 			// NumericUpDown. A control of another type with this name throws InvalidCastException.
 			System.Windows.Forms.NumericUpDown nmTimeout = (System.Windows.Forms.NumericUpDown)ControlGet("udTimeout");
-			// string.Format with "{0}" returns the key unchanged, so the stored key is
-			// "[lan],timeout".
-			DDX_Text (bSave, nmTimeout, string.Format("{0}","[lan],timeout"));
+			DDX_Text (bSave, nmTimeout, "[lan],timeout");
 		}
 		/// <summary>
 		/// リトライ回数の同期処理
@@ -163,7 +161,7 @@ namespace ComSystem.Drivers.GEF_ETHR
 		private void SetRetryValue(bool bSave )
 		{
 			System.Windows.Forms.NumericUpDown nmRetry = (System.Windows.Forms.NumericUpDown)ControlGet("udRetry");
-			DDX_Text (bSave, nmRetry, string.Format("{0}","[lan],retry"));
+			DDX_Text (bSave, nmRetry, "[lan],retry");
 		}
 		/// <summary>
 		/// 送信待ち時間の同期処理
@@ -171,7 +169,7 @@ namespace ComSystem.Drivers.GEF_ETHR
 		private void SetTxWaitValue(bool bSave )
 		{
 			System.Windows.Forms.NumericUpDown nmTxWait = (System.Windows.Forms.NumericUpDown)ControlGet("udTxWait");
-			DDX_Text (bSave, nmTxWait, string.Format("{0}","[lan],txwait"));
+			DDX_Text (bSave, nmTxWait, "[lan],txwait");
 		}
 	}
 
